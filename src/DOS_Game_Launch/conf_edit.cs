@@ -136,7 +136,7 @@ namespace DOS_Game_Launch
 			// DOSBOXConf.
 			if (DOSBOXConf.Count<200)
 			{
-				this.error=conffile.ToString()+" error!";
+				this.error=this.conffile[this.LangSelect==0 ? 0 : this.LangSelect-1]+" error!";
 				return;
 			}
 			
