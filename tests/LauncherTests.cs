@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -100,6 +101,18 @@ namespace DOS_Game_Launch_App.Tests
             }
         }
 
+        [Theory]
+        [InlineData("fixed 5000 50% limit 50000", 10000)]
+        [InlineData("auto 80000 50% limit 50000", 50000)]
+        public void OpensWithSavedCyclesOutsideTheRangeClamped(string cycles, int shown)
+        {
+            Write("setting.txt", "solo.conf", "Solo_Game", "PLAY");
+            WriteConf("solo.conf", "800x600", "ddraw", cycles);
+
+            using (var form = new DOSGameLaunch())
+                AssertValues(form, "800x600", "ddraw", shown);
+        }
+
         [Fact]
         public void SwitchingLanguageLoadsItsConfigAndTexts()
         {
@@ -112,7 +125,14 @@ namespace DOS_Game_Launch_App.Tests
                 form.Show();
                 AssertValues(form, "640x480", "ddraw", 15000);
 
+                // A's config is not reloaded on the way to B: only B's resolution gets selected.
+                var resolution = Find<ListBox>(form, "listBox_Resolution");
+                resolution.SelectedItem = "800x600";
+                var selected = new List<object>();
+                resolution.SelectedIndexChanged += (sender, e) => selected.Add(resolution.SelectedItem);
                 Find<RadioButton>(form, "radioButton2").Checked = true;
+
+                Assert.Equal(new object[] { "1024x768" }, selected);
 
                 Assert.Equal(2, form.conf.LangSelect);
                 Assert.Equal("Game_B", form.Text);

@@ -140,11 +140,11 @@ namespace DOS_Game_Launch_App
             
             //CPU週期數
             int cycles = 20000;
-            // The control accepts only 10000 to 50000, and a parsed value outside that range makes
-            // the Value setter throw. If parsing fails, the control keeps its current value.
+            // The control accepts only 10000 to 50000, so a parsed value outside that range is
+            // clamped to it. If parsing fails, the control keeps its current value.
             // Setting Value raises ValueChanged, which writes the number back to cyclesList[1].
             if(int.TryParse(conf.cyclesList[1], out cycles))
-                numericUpDown_Cycles.Value = cycles;
+                numericUpDown_Cycles.Value = Math.Min(Math.Max(cycles, numericUpDown_Cycles.Minimum), numericUpDown_Cycles.Maximum);
 
 
             //解析度
@@ -282,6 +282,9 @@ namespace DOS_Game_Launch_App
 
         private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
+            if(!radioButton1.Checked)
+                return;
+
             conf.LangSelect = 1;
             button_START.Text = conf.StartText[conf.LangSelect - 1];
 
@@ -297,6 +300,9 @@ namespace DOS_Game_Launch_App
         }
         private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
+            if(!radioButton2.Checked)
+                return;
+
             conf.LangSelect = 2;
             button_START.Text = conf.StartText[conf.LangSelect - 1];
 
@@ -310,6 +316,9 @@ namespace DOS_Game_Launch_App
         }
         private void radioButton3_CheckedChanged(object sender, EventArgs e)
         {
+            if(!radioButton3.Checked)
+                return;
+
             conf.LangSelect = 3;
             button_START.Text = conf.StartText[conf.LangSelect - 1];
 
@@ -323,6 +332,9 @@ namespace DOS_Game_Launch_App
         }
         private void radioButton4_CheckedChanged(object sender, EventArgs e)
         {
+            if(!radioButton4.Checked)
+                return;
+
             conf.LangSelect = 4;
             button_START.Text = conf.StartText[conf.LangSelect - 1];
 
@@ -336,6 +348,9 @@ namespace DOS_Game_Launch_App
         }
         private void radioButton5_CheckedChanged(object sender, EventArgs e)
         {
+            if(!radioButton5.Checked)
+                return;
+
             conf.LangSelect = 5;
             button_START.Text = conf.StartText[conf.LangSelect - 1];
 
@@ -403,6 +418,10 @@ namespace DOS_Game_Launch_App
                 g.DrawLine(borderPen, new Point(rect.X, rect.Y), new Point(rect.X + box.Padding.Left, rect.Y));
                 //Top2
                 g.DrawLine(borderPen, new Point(rect.X + box.Padding.Left + (int)strSize.Width, rect.Y), new Point(rect.X + rect.Width, rect.Y));
+
+                textBrush.Dispose();
+                borderBrush.Dispose();
+                borderPen.Dispose();
             }
         }
     }
