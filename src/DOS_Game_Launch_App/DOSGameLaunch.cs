@@ -28,8 +28,8 @@ namespace DOS_Game_Launch_App
             this.listBox_Video.BackColor = Color.FromArgb(33, 38, 45);
             this.numericUpDown_Cycles.BackColor = Color.FromArgb(33, 38, 45);
 
-            this.groupBox_Lang.Paint += new PaintEventHandler(this.groupBox1_Paint);
-            this.groupBox_Advanced.Paint += new PaintEventHandler(this.groupBox1_Paint);
+            this.groupBox_Lang.Paint += new PaintEventHandler(this.groupBox_Paint);
+            this.groupBox_Advanced.Paint += new PaintEventHandler(this.groupBox_Paint);
 
             // Replaces the OrangeRed set in the designer.
             textBox_Note.ForeColor = Color.Red;
@@ -377,7 +377,7 @@ namespace DOS_Game_Launch_App
             conf.Video_output = listBox_Video.SelectedItem.ToString();
         }
 
-        private void groupBox1_Paint(object sender, PaintEventArgs e)
+        private void groupBox_Paint(object sender, PaintEventArgs e)
         {
             var box = sender as GroupBox;
             DrawGroupBox(box, e.Graphics, Color.FloralWhite, Color.Black);
