@@ -52,7 +52,7 @@ namespace DOS_Game_Launch
 			}
 			catch(Exception ex)
 			{
-				this.error=ex.Message.ToString();
+				this.error=ex.Message;
 				return;
 			}
 			
@@ -128,7 +128,7 @@ namespace DOS_Game_Launch
 			}
 			catch(Exception ex)
 			{
-				this.error=ex.Message.ToString();
+				this.error=ex.Message;
 				return;
 			}
 			
@@ -168,14 +168,12 @@ namespace DOS_Game_Launch
 					// "cycles=80000" becomes "auto 50000 50% limit 50000".
 					if (this.cyclesList.Length!=5)
 					{
-						string fcycles0=this.cyclesList[0].Trim().ToLower();
-						int ff=0;
-						if(int.TryParse(fcycles0, out ff))
+						int number=0;
+						if(int.TryParse(this.cyclesList[0].Trim().ToLower(), out number))
 						{
-							if (ff<10000) ff=10000;
-							if (ff>50000) ff=50000;
-							string ss="auto "+ ff.ToString() + " 50% limit 50000";
-							this.cyclesList=ss.Split(' ');
+							if (number<10000) number=10000;
+							if (number>50000) number=50000;
+							this.cyclesList=("auto "+ number.ToString() + " 50% limit 50000").Split(' ');
 						}
 						else
 						{
@@ -242,21 +240,21 @@ namespace DOS_Game_Launch
 					// normalised five-word form is what gets saved.
 					if (st.IndexOf("cycles")==0)
 					{
-						string st2="cycles=";
-						int ccd=0;
-						foreach(string cdd in cyclesList)
+						string cyclesLine="cycles=";
+						int wordIndex=0;
+						foreach(string word in cyclesList)
 						{
-							if (ccd==0)
+							if (wordIndex==0)
 							{
-								st2=st2+cdd;
+								cyclesLine=cyclesLine+word;
 							}
 							else
 							{
-								st2=st2+" "+cdd;
+								cyclesLine=cyclesLine+" "+word;
 							}
-							ccd=ccd+1;
+							wordIndex=wordIndex+1;
 						}
-						fp.WriteLine(st2);
+						fp.WriteLine(cyclesLine);
 						continue;
 					}
 					
@@ -268,7 +266,7 @@ namespace DOS_Game_Launch
 			}
 			catch(Exception ex)
 			{
-				this.error=ex.Message.ToString();
+				this.error=ex.Message;
 				return;
 			}
 		}	
